@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace C1DockControl_WPF
+{
+    public static class DockTabControlExtensions
+    {
+        private static Dictionary<DependencyObject, DockTabControlExtendedBehaviours>
+            behaviors = new Dictionary<DependencyObject, DockTabControlExtendedBehaviours>();
+
+        public static readonly DependencyProperty MaximizeCommandProperty = DependencyProperty.RegisterAttached("MaximizeCommand",
+                                                                                               typeof(System.Windows.Input.ICommand),
+                                                                                               typeof(DockTabControlExtensions),
+                                                                                               new PropertyMetadata(null));
+
+        public static readonly DependencyProperty FilterCommandProperty = DependencyProperty.RegisterAttached("FilterCommand",
+                                                                                               typeof(System.Windows.Input.ICommand),
+                                                                                               typeof(DockTabControlExtensions),
+                                                                                               new PropertyMetadata(null));
+
+        public static readonly DependencyProperty CustomTooltipProperty = DependencyProperty.RegisterAttached("CustomToolTip",
+                                                                                               typeof(string),
+                                                                                               typeof(DockTabControlExtensions),
+                                                                                               new PropertyMetadata(null, OnPropertyChanged));
+
+        private static void OnPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+
+            C1.WPF.Docking.C1DockTabControl dockTabControl = null;
+            try
+            {
+                dockTabControl = (d as C1.WPF.Docking.C1DockTabControl);
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+
+            if (dockTabControl == null)
+                return;
+
+            if (!behaviors.ContainsKey(d as DependencyObject))
+            {
+                behaviors.Add(d as DependencyObject, new DockTabControlExtendedBehaviours(dockTabControl));
+            }
+        }
+
+        public static string GetCustomToolTip(DependencyObject dependencyObjectobj)
+        {
+            if (dependencyObjectobj == null)
+                return null;
+            return (string)dependencyObjectobj.GetValue(CustomTooltipProperty);
+        }
+
+        public static void SetCustomToolTip(DependencyObject dependencyObjectobj,
+                                              string toolTip)
+        {
+            if (dependencyObjectobj == null)
+                return;
+
+            dependencyObjectobj.SetValue(CustomTooltipProperty, toolTip);
+        }
+
+        public static System.Windows.Input.ICommand GetMaximizeCommand(DependencyObject dependencyObjectobj)
+        {
+            if (dependencyObjectobj == null)
+                return null;
+            return (System.Windows.Input.ICommand)dependencyObjectobj.GetValue(MaximizeCommandProperty);
+        }
+
+        public static void SetMaximizeCommand(DependencyObject dependencyObjectobj,
+                                              System.Windows.Input.ICommand command)
+        {
+            if (dependencyObjectobj == null)
+                return;
+
+            dependencyObjectobj.SetValue(MaximizeCommandProperty, command);
+        }
+
+        public static System.Windows.Input.ICommand GetFilterCommand(DependencyObject dependencyObjectobj)
+        {
+            if (dependencyObjectobj == null)
+                return null;
+            return (System.Windows.Input.ICommand)dependencyObjectobj.GetValue(FilterCommandProperty);
+        }
+
+        public static void SetFilterCommand(DependencyObject dependencyObjectobj,
+                                              System.Windows.Input.ICommand command)
+        {
+            if (dependencyObjectobj == null)
+                return;
+            dependencyObjectobj.SetValue(FilterCommandProperty, command);
+        }
+    }
+
+    public class DockTabControlExtendedBehaviours
+    {
+        private C1.WPF.Docking.C1DockTabControl _c1DockTabControl;
+        private StackPanel _stackPanelButtons;
+        private bool _isMaximized = false;
+
+        public DockTabControlExtendedBehaviours(C1.WPF.Docking.C1DockTabControl c1DockTabControl)
+        {
+            _c1DockTabControl = c1DockTabControl;
+            Initializations();
+        }
+
+        private void Initializations()
+        {
+            _c1DockTabControl.Loaded += DockTabControl_Loaded;
+        }
+
+        private void DockTabControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            C1.WPF.Docking.C1DockTabControl c1DockTabControl = (C1.WPF.Docking.C1DockTabControl)sender;
+
+            if (c1DockTabControl == null)
+                return;
+
+            Button filterButton = CommonMethods.FindChild<Button>(c1DockTabControl, "FilterButton");
+            if (filterButton != null)
+            {
+                filterButton.Click += FilterButton_Click;
+                filterButton.Tag = c1DockTabControl;
+            }
+
+            Button maximizeButton = CommonMethods.FindChild<Button>(c1DockTabControl, "MaximizeButton");
+            if(maximizeButton != null)
+            {
+                maximizeButton.Click += MaximizeButton_Click;
+                maximizeButton.Tag = c1DockTabControl;
+            }
+
+            StackPanel stackPanel = CommonMethods.FindChild<StackPanel>(c1DockTabControl, "StackPanelButtons");
+            Border headerBackground = CommonMethods.FindChild<Border>(c1DockTabControl, "HeaderContainer");
+            _stackPanelButtons = stackPanel;
+
+            headerBackground.MouseEnter += HeaderBackGround_MouseEnter;
+            headerBackground.MouseLeave += HeaderBackGround_MouseLeave;
+
+            if (_stackPanelButtons != null)
+            {
+                _stackPanelButtons.Visibility = Visibility.Collapsed;
+            }
+
+        }
+
+        private void MaximizeButton_Click(object sender, RoutedEventArgs e)
+        {
+            C1.WPF.Docking.C1DockTabControl dockTabControl = (C1.WPF.Docking.C1DockTabControl)((Button)sender).Tag;
+
+            if (dockTabControl == null)
+                return;
+
+            var maximizeCommand = DockTabControlExtensions.GetMaximizeCommand(dockTabControl);
+            if(maximizeCommand != null)
+            {
+                if (_isMaximized)
+                {
+                    _isMaximized = false;
+                }
+                else
+                {
+                    _isMaximized = true;
+                }
+                CommandExecutedEventArgs args = new CommandExecutedEventArgs(dockTabControl, _isMaximized);
+                maximizeCommand.Execute(args);
+                e.Handled = true;
+            }
+        }
+
+        private void FilterButton_Click(object sender, RoutedEventArgs e)
+        {
+            C1.WPF.Docking.C1DockTabControl dockTabControl = (C1.WPF.Docking.C1DockTabControl)((Button)sender).Tag;
+
+            if (dockTabControl == null)
+                return;
+
+            var filterCommand = DockTabControlExtensions.GetFilterCommand(dockTabControl);
+            if(filterCommand != null)
+            {
+                filterCommand.Execute(null);
+            }
+        }
+
+        private void HeaderBackGround_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
+        {
+            if (_stackPanelButtons != null)
+            {
+                _stackPanelButtons.Visibility = Visibility.Collapsed;
+            }
+        }
+
+        private void HeaderBackGround_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
+        {
+            if (_stackPanelButtons != null)
+            {
+                _stackPanelButtons.Visibility = Visibility.Visible;
+            }
+        }
+
+
+    }
+}
