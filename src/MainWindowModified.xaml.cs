@@ -24,11 +24,10 @@ public partial class MainWindowModified : Window, INotifyPropertyChanged
     public MainWindowModified()
     {
         this.InitializeComponent();
+        _tabContents = new ObservableCollection<TabContent>();
         this.DataContext = this;
         ControlTemplate = (ControlTemplate)FindResource("C1DockTabControlControlTemplate");
         CommonProperties.ControlTemplate = ControlTemplate;
-
-        _tabContents = new ObservableCollection<TabContent>();
     }
 
     public event PropertyChangedEventHandler PropertyChanged;
