@@ -48,7 +48,19 @@ public partial class MainWindowModified : Window, INotifyPropertyChanged
         var button = new Button();
         button.Content = "AD";
         tabContent.DockTabContent = button;
+        tabContent.MaximizeCommand = new RelayCommand(MaximizeTab);
         TabContents.Add(tabContent);
+    }
+
+    private void MaximizeTab(object parameter)
+    {
+        CommandExecutedEventArgs args = (CommandExecutedEventArgs)parameter;
+        foreach (object item in dockGroup.Items)
+        {
+            C1DockTabControl dockTabControl = item as C1DockTabControl;
+            if (dockTabControl != null && dockTabControl != args.Sender)
+                dockTabControl.Visibility = args.IsMaximized ? Visibility.Collapsed : Visibility.Visible;
+        }
     }
     }
 }
