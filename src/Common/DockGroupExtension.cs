@@ -121,7 +121,7 @@ namespace C1DockControl_WPF
             {
                 foreach (var behaviour in behaviors.Keys)
                 {
-                    if ((behaviour as C1.WPF.Docking.C1DockGroup).ToolTip.ToString() == ((TabContent)e.NewItems[0]).FullName)
+                    if (e.NewItems != null && (behaviour as C1.WPF.Docking.C1DockGroup).ToolTip?.ToString() == ((TabContent)e.NewItems[0]).FullName)
                     {
                         dockGroupExtensionBehaviour = behaviors[behaviour as DependencyObject];
                         break;

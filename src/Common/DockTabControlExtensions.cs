@@ -122,6 +122,7 @@ namespace C1DockControl_WPF
             Button filterButton = CommonMethods.FindChild<Button>(c1DockTabControl, "FilterButton");
             if (filterButton != null)
             {
+                filterButton.Click -= FilterButton_Click;
                 filterButton.Click += FilterButton_Click;
                 filterButton.Tag = c1DockTabControl;
             }
@@ -129,6 +130,7 @@ namespace C1DockControl_WPF
             Button maximizeButton = CommonMethods.FindChild<Button>(c1DockTabControl, "MaximizeButton");
             if(maximizeButton != null)
             {
+                maximizeButton.Click -= MaximizeButton_Click;
                 maximizeButton.Click += MaximizeButton_Click;
                 maximizeButton.Tag = c1DockTabControl;
             }
@@ -137,7 +139,9 @@ namespace C1DockControl_WPF
             Border headerBackground = CommonMethods.FindChild<Border>(c1DockTabControl, "HeaderContainer");
             _stackPanelButtons = stackPanel;
 
+            headerBackground.MouseEnter -= HeaderBackGround_MouseEnter;
             headerBackground.MouseEnter += HeaderBackGround_MouseEnter;
+            headerBackground.MouseLeave -= HeaderBackGround_MouseLeave;
             headerBackground.MouseLeave += HeaderBackGround_MouseLeave;
 
             if (_stackPanelButtons != null)
