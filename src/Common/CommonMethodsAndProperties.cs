@@ -46,12 +46,11 @@ namespace C1DockControl_WPF
 
         public static IEnumerable<T> FindVisualChildrenOfType<T>(DependencyObject parent) where T : DependencyObject
         {
-            var foundChildren = new List<T>();
             var childCount = VisualTreeHelper.GetChildrenCount(parent);
             for (var i = 0; i < childCount; i++)
             {
                 var child = VisualTreeHelper.GetChild(parent, i);
-                if (!(child is T childType))
+                if (!(child is T))
                 {
                     foreach (var other in FindVisualChildrenOfType<T>(child))
                         yield return other;

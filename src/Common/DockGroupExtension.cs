@@ -88,9 +88,9 @@ namespace C1DockControl_WPF
             if (dockGroup == null)
                 return;
 
-            if (!behaviors.ContainsKey(d as DependencyObject))
+            if (!behaviors.ContainsKey(d))
             {
-                behaviors.Add(d as DependencyObject, new DockGroupExtensionBehaviour(dockGroup));
+                behaviors.Add(d, new DockGroupExtensionBehaviour(dockGroup));
             }
 
             if (e.NewValue == null || ((ObservableCollection<TabContent>)e.NewValue).Count == 0)
@@ -109,7 +109,7 @@ namespace C1DockControl_WPF
 
                 ((ObservableCollection<TabContent>)e.NewValue).CollectionChanged += TabContentsCollectionChanged; 
 
-                DockGroupExtensionBehaviour dockGroupExtensionBehaviour = behaviors[d as DependencyObject];
+                DockGroupExtensionBehaviour dockGroupExtensionBehaviour = behaviors[d];
                 dockGroupExtensionBehaviour.AddContents((ObservableCollection<TabContent>)e.NewValue);
             }
         }
@@ -123,7 +123,7 @@ namespace C1DockControl_WPF
                 {
                     if (e.NewItems != null && (behaviour as C1.WPF.Docking.C1DockGroup).ToolTip?.ToString() == ((TabContent)e.NewItems[0]).FullName)
                     {
-                        dockGroupExtensionBehaviour = behaviors[behaviour as DependencyObject];
+                        dockGroupExtensionBehaviour = behaviors[behaviour];
                         break;
                     }
                 }

@@ -41,9 +41,9 @@ namespace C1DockControl_WPF
             if (dockTabControl == null)
                 return;
 
-            if (!behaviors.ContainsKey(d as DependencyObject))
+            if (!behaviors.ContainsKey(d))
             {
-                behaviors.Add(d as DependencyObject, new DockTabControlExtendedBehaviours(dockTabControl));
+                behaviors.Add(d, new DockTabControlExtendedBehaviours(dockTabControl));
             }
         }
 
@@ -135,9 +135,8 @@ namespace C1DockControl_WPF
                 maximizeButton.Tag = c1DockTabControl;
             }
 
-            StackPanel stackPanel = CommonMethods.FindChild<StackPanel>(c1DockTabControl, "StackPanelButtons");
+            _stackPanelButtons = CommonMethods.FindChild<StackPanel>(c1DockTabControl, "StackPanelButtons");
             Border headerBackground = CommonMethods.FindChild<Border>(c1DockTabControl, "HeaderContainer");
-            _stackPanelButtons = stackPanel;
 
             headerBackground.MouseEnter -= HeaderBackGround_MouseEnter;
             headerBackground.MouseEnter += HeaderBackGround_MouseEnter;
