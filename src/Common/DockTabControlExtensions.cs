@@ -20,12 +20,12 @@ namespace C1DockControl_WPF
                                                                                                typeof(DockTabControlExtensions),
                                                                                                new PropertyMetadata(null));
 
-        public static readonly DependencyProperty CustomTooltipProperty = DependencyProperty.RegisterAttached("CustomToolTip",
+        public static readonly DependencyProperty CustomToolTipProperty = DependencyProperty.RegisterAttached("CustomToolTip",
                                                                                                typeof(string),
                                                                                                typeof(DockTabControlExtensions),
-                                                                                               new PropertyMetadata(null, OnPropertyChanged));
+                                                                                               new PropertyMetadata(null, OnCustomToolTipChanged));
 
-        private static void OnPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        private static void OnCustomToolTipChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
 
             C1.WPF.Docking.C1DockTabControl dockTabControl = null;
@@ -51,7 +51,7 @@ namespace C1DockControl_WPF
         {
             if (dependencyObjectobj == null)
                 return null;
-            return (string)dependencyObjectobj.GetValue(CustomTooltipProperty);
+            return (string)dependencyObjectobj.GetValue(CustomToolTipProperty);
         }
 
         public static void SetCustomToolTip(DependencyObject dependencyObjectobj,
@@ -60,7 +60,7 @@ namespace C1DockControl_WPF
             if (dependencyObjectobj == null)
                 return;
 
-            dependencyObjectobj.SetValue(CustomTooltipProperty, toolTip);
+            dependencyObjectobj.SetValue(CustomToolTipProperty, toolTip);
         }
 
         public static System.Windows.Input.ICommand GetMaximizeCommand(DependencyObject dependencyObjectobj)
