@@ -42,36 +42,36 @@ namespace C1DockControl_WPF
 
         }
 
-        public static ObservableCollection<TabContent> GetTabContents(DependencyObject dependencyObjectobj)
+        public static ObservableCollection<TabContent> GetTabContents(DependencyObject dependencyObject)
         {
-            if (dependencyObjectobj == null)
+            if (dependencyObject == null)
                 return null;
-            return (ObservableCollection<TabContent>)dependencyObjectobj.GetValue(TabContentsProperty);
+            return (ObservableCollection<TabContent>)dependencyObject.GetValue(TabContentsProperty);
         }
 
-        public static void SetTabContents(DependencyObject dependencyObjectobj,
+        public static void SetTabContents(DependencyObject dependencyObject,
                                               ObservableCollection<TabContent> tabContents)
         {
-            if (dependencyObjectobj == null)
+            if (dependencyObject == null)
                 return;
 
-            dependencyObjectobj.SetValue(TabContentsProperty, tabContents);
+            dependencyObject.SetValue(TabContentsProperty, tabContents);
         }
 
-        public static string GetTabName(DependencyObject dependencyObjectobj)
+        public static string GetTabName(DependencyObject dependencyObject)
         {
-            if (dependencyObjectobj == null)
+            if (dependencyObject == null)
                 return null;
-            return (string)dependencyObjectobj.GetValue(TabNameProperty);
+            return (string)dependencyObject.GetValue(TabNameProperty);
         }
 
-        public static void SetTabName(DependencyObject dependencyObjectobj,
+        public static void SetTabName(DependencyObject dependencyObject,
                                               string tabName)
         {
-            if (dependencyObjectobj == null)
+            if (dependencyObject == null)
                 return;
 
-            dependencyObjectobj.SetValue(TabNameProperty, tabName);
+            dependencyObject.SetValue(TabNameProperty, tabName);
         }
 
         private static void OnTabContentsChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

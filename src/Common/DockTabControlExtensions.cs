@@ -47,51 +47,51 @@ namespace C1DockControl_WPF
             }
         }
 
-        public static string GetCustomToolTip(DependencyObject dependencyObjectobj)
+        public static string GetCustomToolTip(DependencyObject dependencyObject)
         {
-            if (dependencyObjectobj == null)
+            if (dependencyObject == null)
                 return null;
-            return (string)dependencyObjectobj.GetValue(CustomToolTipProperty);
+            return (string)dependencyObject.GetValue(CustomToolTipProperty);
         }
 
-        public static void SetCustomToolTip(DependencyObject dependencyObjectobj,
+        public static void SetCustomToolTip(DependencyObject dependencyObject,
                                               string toolTip)
         {
-            if (dependencyObjectobj == null)
+            if (dependencyObject == null)
                 return;
 
-            dependencyObjectobj.SetValue(CustomToolTipProperty, toolTip);
+            dependencyObject.SetValue(CustomToolTipProperty, toolTip);
         }
 
-        public static System.Windows.Input.ICommand GetMaximizeCommand(DependencyObject dependencyObjectobj)
+        public static System.Windows.Input.ICommand GetMaximizeCommand(DependencyObject dependencyObject)
         {
-            if (dependencyObjectobj == null)
+            if (dependencyObject == null)
                 return null;
-            return (System.Windows.Input.ICommand)dependencyObjectobj.GetValue(MaximizeCommandProperty);
+            return (System.Windows.Input.ICommand)dependencyObject.GetValue(MaximizeCommandProperty);
         }
 
-        public static void SetMaximizeCommand(DependencyObject dependencyObjectobj,
+        public static void SetMaximizeCommand(DependencyObject dependencyObject,
                                               System.Windows.Input.ICommand command)
         {
-            if (dependencyObjectobj == null)
+            if (dependencyObject == null)
                 return;
 
-            dependencyObjectobj.SetValue(MaximizeCommandProperty, command);
+            dependencyObject.SetValue(MaximizeCommandProperty, command);
         }
 
-        public static System.Windows.Input.ICommand GetFilterCommand(DependencyObject dependencyObjectobj)
+        public static System.Windows.Input.ICommand GetFilterCommand(DependencyObject dependencyObject)
         {
-            if (dependencyObjectobj == null)
+            if (dependencyObject == null)
                 return null;
-            return (System.Windows.Input.ICommand)dependencyObjectobj.GetValue(FilterCommandProperty);
+            return (System.Windows.Input.ICommand)dependencyObject.GetValue(FilterCommandProperty);
         }
 
-        public static void SetFilterCommand(DependencyObject dependencyObjectobj,
+        public static void SetFilterCommand(DependencyObject dependencyObject,
                                               System.Windows.Input.ICommand command)
         {
-            if (dependencyObjectobj == null)
+            if (dependencyObject == null)
                 return;
-            dependencyObjectobj.SetValue(FilterCommandProperty, command);
+            dependencyObject.SetValue(FilterCommandProperty, command);
         }
     }
 
